@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Data.SQLite;
+
+namespace Selbeza
+{
+	public partial class frmAutoLogin : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Single connection for the form; it is closed when the form closes and is not reopened
+		/// here.
+		/// </summary>
+		private SQLiteConnection sqlCon;
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.ListView listView1;
+		private System.Windows.Forms.ColumnHeader column0;
+		private System.Windows.Forms.ColumnHeader column1;
+		private System.Windows.Forms.ColumnHeader column2;
+		private System.Windows.Forms.ColumnHeader column3;
+		private System.Windows.Forms.ColumnHeader column4;
+		private System.Windows.Forms.ImageList SmallIcon;
+		private void button1_Click(object sender, System.EventArgs e)
+		{
+			this.GetList();
+		}
+		private void GetList()
+		{
+			// Default listing puts the most recently signed-in accounts first.
+			this.GetList("ORDER BY lastLogin DESC;");
+		}
+
+		private void frmAutoLogin_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			// Runs on every close, whatever the dialog result, so the form cannot query again
+			// afterwards.
+			this.sqlCon.Close();
+		}
+
+		private void listView1_MouseDown(object sender, System.EventArgs e)
+		{
+			DialogResult = DialogResult.Cancel;
+		}
+	}
+}
