@@ -50,6 +50,11 @@ namespace Selbeza
         }
     }
 
+    public delegate void DownLoadProcessEventHandler(object sender, DownLoadEventArgs e);
+    public delegate void DownLoadBeginEventHandler(object sender, DownLoadEventArgs e);
+    public delegate void DownLoadCompleteEventHandler(object sender, DownLoadEventArgs e);
+    public delegate void DownLoadErrorEventHandler(object sender, ExceptionEventArgs e);
+
     /// <summary>
     /// Sizes here are int. Totals above 2,147,483,647 bytes cannot be reported exactly.
     /// </summary>

@@ -17,6 +17,12 @@ namespace Selbeza
             set { imageIndex = value; }
         }
 
+        public ListBoxItemEx(string text, int imageIndex)
+        {
+            this.text = text;
+            this.imageIndex = imageIndex;
+        }
+
         /// <summary>
         /// An image index of -1 is used to mean no image.
         /// </summary>

@@ -93,6 +93,16 @@ namespace Selbeza
 				foreBrush = value;
 			}
 		}
+
+		protected override void OnPaint(PaintEventArgs pe)
+		{
+			base.OnPaint(pe);
+			pe.Graphics.DrawString(Text, Font, foreBrush, textLocation);
+			if (isChecked)
+			{
+				pe.Graphics.DrawRectangle(Pens.Black, 0, 0, Width - 1, Height - 1);
+			}
+		}
 	}
 	public class frmTimeGuid : System.Windows.Forms.Form
 	{
@@ -173,6 +183,27 @@ namespace Selbeza
 			{
 				return refreshed;
 			}
+		}
+
+		public frmTimeGuid()
+		{
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.btnAction3 = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			this.btnAction3.Location = new System.Drawing.Point(190, 20);
+			this.btnAction3.Name = "btnAction3";
+			this.btnAction3.Text = "取消";
+			this.btnAction3.Click += new System.EventHandler(this.btnCancel_Click);
+			this.ClientSize = new System.Drawing.Size(280, 65);
+			this.Controls.Add(this.btnAction3);
+			this.Name = "frmTimeGuid";
+			this.Text = "定时向导";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTimeGuid_FormClosing);
+			this.ResumeLayout(false);
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -1059,6 +1090,27 @@ namespace Selbeza
 			DialogResult = DialogResult.Cancel;
 		}
 
+		public frmHTime()
+		{
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.btn6 = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			this.btn6.Location = new System.Drawing.Point(190, 20);
+			this.btn6.Name = "btn6";
+			this.btn6.Text = "取消";
+			this.btn6.Click += new System.EventHandler(this.btnCancel_Click);
+			this.ClientSize = new System.Drawing.Size(280, 65);
+			this.Controls.Add(this.btn6);
+			this.Name = "frmHTime";
+			this.Text = "定时设置";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmHTime_FormClosing);
+			this.ResumeLayout(false);
+		}
+
 		private void frmHTime_FormClosing(object sender, FormClosingEventArgs e)
 		{
 		}
@@ -1116,6 +1168,29 @@ namespace Selbeza
 		[DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
 		private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
+		public frmSysSet()
+		{
+			InitializeComponent();
+			conn = new SQLiteConnection("Data Source=" + DBManage.UsersDBPath);
+			conn.Open();
+		}
+
+		private void InitializeComponent()
+		{
+			this.btn2 = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			this.btn2.Location = new System.Drawing.Point(190, 20);
+			this.btn2.Name = "btn2";
+			this.btn2.Text = "取消";
+			this.btn2.Click += new System.EventHandler(this.btnCancel_Click);
+			this.ClientSize = new System.Drawing.Size(280, 65);
+			this.Controls.Add(this.btn2);
+			this.Name = "frmSysSet";
+			this.Text = "系统设置";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSysSet_FormClosing);
+			this.ResumeLayout(false);
+		}
+
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.Cancel;
@@ -1141,12 +1216,64 @@ namespace Selbeza
 
 		private static string dbPwd;
 
+		static DBManage()
+		{
+			UsersDBPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.db");
+		}
+
+		/// <summary>
+		/// Runs sqlStr on dbConn and returns the rows affected. With isTrans the statements run in
+		/// one transaction, which a failing statement rolls back.
+		/// </summary>
+		public static int ExecuteNonQuerySql(string sqlStr, SQLiteConnection dbConn, bool isTrans)
+		{
+			using (SQLiteCommand cmd = new SQLiteCommand(sqlStr, dbConn))
+			{
+				if (!isTrans)
+				{
+					return cmd.ExecuteNonQuery();
+				}
+				using (SQLiteTransaction trans = dbConn.BeginTransaction())
+				{
+					cmd.Transaction = trans;
+					int rows = cmd.ExecuteNonQuery();
+					trans.Commit();
+					return rows;
+				}
+			}
+		}
+
 		/// <summary>
 		/// Convenience overload that passes false as the third argument.
 		/// </summary>
 		public static int ExecuteNonQuerySql(string sqlStr, SQLiteConnection dbConn)
 		{
 			return ExecuteNonQuerySql(sqlStr, dbConn, false);
+		}
+	}
+
+	internal static class rptRuntime
+	{
+		/// <summary>
+		/// Creates the tables of the local database that are still missing: users holds the saved
+		/// accounts (frmMain.siteUser and the last login), offers the offers (frmMain.SelbezaData).
+		/// </summary>
+		public static void Startup()
+		{
+			using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + DBManage.UsersDBPath))
+			{
+				conn.Open();
+				DBManage.ExecuteNonQuerySql("CREATE TABLE IF NOT EXISTS users (siteId TEXT, sUser TEXT, sPwd TEXT, endDate TEXT, isVip INTEGER, proCounts INTEGER, endDays INTEGER, lastLogin TEXT);", conn);
+				DBManage.ExecuteNonQuerySql("CREATE TABLE IF NOT EXISTS offers (OFFERID TEXT PRIMARY KEY, OTYPE INTEGER, OTITLE TEXT, OCLASS TEXT, RETIME TEXT, LASTTIME TEXT, ISREPOST INTEGER, FTIME INTEGER, DAYS INTEGER);", conn);
+			}
+		}
+	}
+
+	internal static class pubMod
+	{
+		public static void MsgBox(string text)
+		{
+			MessageBox.Show(text);
 		}
 	}
 }

@@ -42,6 +42,23 @@ namespace Selbeza
 
         private int Width0;
 
+        public frmAsc()
+        {
+            InitializeComponent();
+            instance = this;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(284, 261);
+            this.Name = "frmAsc";
+            this.Text = "切换帐号";
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmAsc_Closing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAsc_Closed);
+            this.ResumeLayout(false);
+        }
+
         private void frmAsc_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Every close request is refused, so the form stays alive and Instance keeps pointing

@@ -21,6 +21,16 @@ namespace Selbeza
 		private System.Windows.Forms.ColumnHeader column3;
 		private System.Windows.Forms.ColumnHeader column4;
 		private System.Windows.Forms.ImageList SmallIcon;
+		public frmAutoLogin()
+		{
+			this.InitializeComponent();
+			this.sqlCon = new SQLiteConnection("Data Source=" + DBManage.UsersDBPath);
+			this.sqlCon.Open();
+		}
+		private void frmAutoLogin_Load(object sender, System.EventArgs e)
+		{
+			this.GetList();
+		}
 		private void button1_Click(object sender, System.EventArgs e)
 		{
 			this.GetList();
@@ -29,6 +39,23 @@ namespace Selbeza
 		{
 			// Default listing puts the most recently signed-in accounts first.
 			this.GetList("ORDER BY lastLogin DESC;");
+		}
+		private void GetList(string orderStr)
+		{
+			// One row per saved account, in the order that orderStr gives.
+			this.listView1.Items.Clear();
+			SQLiteCommand cmd = new SQLiteCommand("SELECT sUser, siteId, endDate, isVip, lastLogin FROM users " + orderStr, this.sqlCon);
+			using (SQLiteDataReader reader = cmd.ExecuteReader())
+			{
+				while (reader.Read())
+				{
+					ListViewItem item = this.listView1.Items.Add(Convert.ToString(reader[0]), 0);
+					for (int i = 1; i < 5; i++)
+					{
+						item.SubItems.Add(Convert.ToString(reader[i]));
+					}
+				}
+			}
 		}
 
 		private void frmAutoLogin_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

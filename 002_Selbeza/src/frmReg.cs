@@ -56,6 +56,45 @@ namespace Selbeza
             get;
         }
 
+        public frmReg()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtUserId = new System.Windows.Forms.TextBox();
+            this.txtUserPwd = new System.Windows.Forms.TextBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            this.txtUserId.Location = new System.Drawing.Point(12, 12);
+            this.txtUserId.Name = "txtUserId";
+            this.txtUserId.Size = new System.Drawing.Size(200, 21);
+            this.txtUserPwd.Location = new System.Drawing.Point(12, 41);
+            this.txtUserPwd.Name = "txtUserPwd";
+            this.txtUserPwd.PasswordChar = '*';
+            this.txtUserPwd.Size = new System.Drawing.Size(200, 21);
+            this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.button1.Location = new System.Drawing.Point(12, 70);
+            this.button1.Name = "button1";
+            this.button1.Text = "注册";
+            this.button2.Location = new System.Drawing.Point(112, 70);
+            this.button2.Name = "button2";
+            this.button2.Text = "退出";
+            this.button2.Click += new System.EventHandler(this.miExit_Click);
+            this.AcceptButton = this.button1;
+            this.ClientSize = new System.Drawing.Size(224, 105);
+            this.Controls.Add(this.txtUserId);
+            this.Controls.Add(this.txtUserPwd);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button2);
+            this.Name = "frmReg";
+            this.Text = "注册帐号";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
         private void miExit_Click(object sender, EventArgs e)
         {
             // Exit leaves the dialog with Cancel. On a modal form this also closes it.

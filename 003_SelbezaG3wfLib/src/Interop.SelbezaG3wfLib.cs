@@ -48,6 +48,19 @@ namespace SelbezaG3wfLib
     public delegate void _DSelbezaG3wfEvents_TestEventHandler([MarshalAs(UnmanagedType.BStr)] string val);
 
     /// <summary>
+    /// The events of _DSelbezaG3wfEvents as .NET events; _DSelbezaG3wfEvents_EventProvider connects
+    /// their handlers to the component's connection point.
+    /// </summary>
+    [ComEventInterface(typeof(_DSelbezaG3wfEvents), typeof(_DSelbezaG3wfEvents_EventProvider)), TypeLibType((short) 16), ComVisible(false)]
+    public interface _DSelbezaG3wfEvents_Event
+    {
+        event _DSelbezaG3wfEvents_DownloadProgressEventHandler DownloadProgress;
+        event _DSelbezaG3wfEvents_DownloadCompleteEventHandler DownloadComplete;
+        event _DSelbezaG3wfEvents_DownloadErrorEventHandler DownloadError;
+        event _DSelbezaG3wfEvents_TestEventHandler Test;
+    }
+
+    /// <summary>
     /// Shares the coclass GUID, so creating this interface with new creates an instance of
     /// SelbezaG3wfClass.
     /// </summary>
@@ -74,6 +87,10 @@ namespace SelbezaG3wfLib
         /// </summary>
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
         public virtual extern void DownLoadFile(short Threads, [MarshalAs(UnmanagedType.BStr)] string FileURL, [MarshalAs(UnmanagedType.BStr)] string FileSavePath);
+        public virtual extern event _DSelbezaG3wfEvents_DownloadProgressEventHandler DownloadProgress;
+        public virtual extern event _DSelbezaG3wfEvents_DownloadCompleteEventHandler DownloadComplete;
+        public virtual extern event _DSelbezaG3wfEvents_DownloadErrorEventHandler DownloadError;
+        public virtual extern event _DSelbezaG3wfEvents_TestEventHandler Test;
     }
 
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Selbeza.Tests
+{
+    public class WindowTests
+    {
+        public WindowTests()
+        {
+            rptRuntime.Startup();
+            Sql("DELETE FROM offers; DELETE FROM users;");
+        }
+
+        private static void Sql(string sql, params object[] values)
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + DBManage.UsersDBPath))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
+            {
+                conn.Open();
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        private static void AddOffer(string id, string title, int days)
+        {
+            Sql("INSERT INTO offers VALUES (@p0, 1, @p1, '服装', '', '2026-12-01', 0, 0, @p2)", id, title, days);
+        }
+
+        private static ToolStripItem Item(Form form, string name)
+        {
+            return form.Controls.OfType<ToolStrip>().SelectMany(strip => All(strip.Items)).Single(item => item.Name == name);
+        }
+
+        private static IEnumerable<ToolStripItem> All(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(item => new[] { item }.Concat(item is ToolStripMenuItem menu ? All(menu.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        private static string[] Column(ListView list, int column)
+        {
+            return list.Items.Cast<ListViewItem>().Select(item => item.SubItems[column].Text).ToArray();
+        }
+
+        /// <summary>
+        /// Clicks the item, and once the modal dialog of type T is shown hands it to act, which
+        /// must close it.
+        /// </summary>
+        private static void OpenDialog<T>(frmMain main, string itemName, Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    act(dialog);
+                }
+            };
+            timer.Start();
+            Item(main, itemName).PerformClick();
+            timer.Dispose();
+        }
+
+        private static Button Button(Form form, string name)
+        {
+            return (Button)form.Controls[name];
+        }
+
+        [Fact]
+        public void MainWindowListsTheOffersAndSearchFiltersThemByTitle()
+        {
+            AddOffer("A1", "红色连衣裙", 3);
+            AddOffer("A2", "蓝色衬衫", 10);
+            AddOffer("A3", "红色衬衫", 5);
+            using (frmMain main = new frmMain())
+            {
+                Assert.Equal(new[] { "红色连衣裙", "蓝色衬衫", "红色衬衫" }, Column(main.lv, 1));
+                Assert.Equal("共 3 条信息", Item(main, "statusLabel1").Text);
+
+                Item(main, "tsTxtSearch").Text = "衬衫";
+                Item(main, "tsBtnSearch").PerformClick();
+                Assert.Equal(new[] { "A2", "A3" }, Column(main.lv, 0));
+
+                Item(main, "tsTxtSearch").Text = "";
+                Item(main, "tsBtnSearch").PerformClick();
+                Assert.Equal(3, main.lv.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void ExecuteNonQuerySqlRollsBackAFailingTransactionOnly()
+        {
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=:memory:"))
+            {
+                conn.Open();
+                Assert.Equal(0, DBManage.ExecuteNonQuerySql("CREATE TABLE t (v INTEGER);", conn));
+                Assert.Equal(2, DBManage.ExecuteNonQuerySql("INSERT INTO t VALUES (1); INSERT INTO t VALUES (2);", conn, true));
+
+                Assert.Throws<SQLiteException>(() => DBManage.ExecuteNonQuerySql("INSERT INTO t VALUES (3); INSERT INTO missing VALUES (4);", conn, true));
+                Assert.Equal(2L, new SQLiteCommand("SELECT COUNT(*) FROM t", conn).ExecuteScalar());
+
+                Assert.Throws<SQLiteException>(() => DBManage.ExecuteNonQuerySql("INSERT INTO t VALUES (3); INSERT INTO missing VALUES (4);", conn));
+                Assert.Equal(3L, new SQLiteCommand("SELECT COUNT(*) FROM t", conn).ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void AutoLoginListsTheSavedAccountsNewestLoginFirst()
+        {
+            Sql("INSERT INTO users (siteId, sUser, lastLogin) VALUES ('1', 'old', '2026-01-01 08:00'), ('1', 'new', '2026-12-01 08:00'), ('2', 'mid', '2026-06-01 08:00')");
+            string[] users = null;
+            using (frmMain main = new frmMain())
+            {
+                OpenDialog<frmAutoLogin>(main, "mnuItem3", dialog =>
+                {
+                    users = Column((ListView)dialog.Controls["listView1"], 0);
+                    dialog.Close();
+                });
+            }
+            Assert.Equal(new[] { "new", "mid", "old" }, users);
+        }
+
+        [Fact]
+        public void EditUserShowsTheAccountAndTheMainWindowKeepsOnlyWhatIsAccepted()
+        {
+            frmMain.sUserName = "alice";
+            frmMain.sUserPwd = "secret";
+            string shown = null;
+            using (frmMain main = new frmMain())
+            {
+                OpenDialog<frmEditUser>(main, "mnuItem4", dialog =>
+                {
+                    shown = dialog.Controls["txtUserId"].Text + "/" + dialog.Controls["txtPWD"].Text;
+                    dialog.Controls["txtUserId"].Text = "bob";
+                    Button(dialog, "button2").PerformClick();
+                });
+                Assert.Equal("alice/secret", shown);
+                Assert.Equal("alice", frmMain.sUserName);
+
+                OpenDialog<frmEditUser>(main, "mnuItem4", dialog =>
+                {
+                    dialog.Controls["txtUserId"].Text = "bob";
+                    dialog.Controls["txtPWD"].Text = "pw2";
+                    Button(dialog, "button1").PerformClick();
+                });
+                Assert.Equal("bob", frmMain.sUserName);
+                Assert.Equal("pw2", frmMain.sUserPwd);
+            }
+        }
+
+        [Fact]
+        public void ChangeUserWindowStaysOpenWhenClosedAndIsTheSharedInstance()
+        {
+            using (frmMain main = new frmMain())
+            {
+                Item(main, "tsBtnChangeUser").PerformClick();
+                frmAsc shown = frmAsc.Instance;
+                Assert.True(shown.Visible);
+                shown.Close();
+                Assert.True(shown.Visible);
+                Item(main, "tsBtnChangeUser").PerformClick();
+                Assert.Same(shown, frmAsc.Instance);
+            }
+        }
+
+        [Fact]
+        public void SysSetClosesItsConnectionAsItCloses()
+        {
+            SQLiteConnection conn = null;
+            using (frmMain main = new frmMain())
+            {
+                OpenDialog<frmSysSet>(main, "mnuItem2", dialog =>
+                {
+                    conn = (SQLiteConnection)typeof(frmSysSet).GetField("conn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Assert.Equal(ConnectionState.Open, conn.State);
+                    Button(dialog, "btn2").PerformClick();
+                });
+            }
+            Assert.Equal(ConnectionState.Closed, conn.State);
+        }
+
+        [Fact]
+        public void DialogsCloseOnTheirCancelButton()
+        {
+            using (frmMain main = new frmMain())
+            {
+                OpenDialog<frmTimeGuid>(main, "mnuItem8", dialog => Button(dialog, "btnAction3").PerformClick());
+                OpenDialog<frmHTime>(main, "mnuItem7", dialog => Button(dialog, "btn6").PerformClick());
+                OpenDialog<frmReg>(main, "mnuItem5", dialog => Button(dialog, "button2").PerformClick());
+                OpenDialog<frmUpdate2011>(main, "mnuItem9", dialog => Button(dialog, "button2").PerformClick());
+            }
+            Assert.Empty(Application.OpenForms.OfType<Form>().Where(form => !(form is frmAsc)));
+        }
+
+        [Fact]
+        public void PicTextPaintsItsTextAndAFrameWhileChecked()
+        {
+            using (PicText pic = new PicText { Size = new Size(60, 30), BackColor = Color.White, Text = "W", ForeColor = Brushes.Black, TextLocation = new Point(30, 5) })
+            using (Bitmap bitmap = new Bitmap(60, 30))
+            {
+                pic.DrawToBitmap(bitmap, new Rectangle(0, 0, 60, 30));
+                Assert.Contains(Enumerable.Range(30, 20), x => Enumerable.Range(5, 20).Any(y => bitmap.GetPixel(x, y).R < 128));
+                Assert.True(Enumerable.Range(0, 30).All(x => bitmap.GetPixel(x, 0).R > 128));
+
+                pic.Checked = true;
+                pic.DrawToBitmap(bitmap, new Rectangle(0, 0, 60, 30));
+                Assert.True(Enumerable.Range(0, 30).All(x => bitmap.GetPixel(x, 0).R < 128));
+            }
+        }
+    }
+}
