@@ -5,6 +5,7 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,6 +15,12 @@ namespace Selbeza.Tests
 {
     public class WindowTests
     {
+        static WindowTests()
+        {
+            // A failure inside a dialog's handler ends the test instead of showing an error window.
+            Application.ThreadException += (sender, e) => ExceptionDispatchInfo.Capture(e.Exception).Throw();
+        }
+
         public WindowTests()
         {
             rptRuntime.Startup();
@@ -56,23 +63,38 @@ namespace Selbeza.Tests
 
         /// <summary>
         /// Clicks the item, and once the modal dialog of type T is shown hands it to act, which
-        /// must close it.
+        /// must close it: a dialog that is still open on the next tick fails the test.
         /// </summary>
         private static void OpenDialog<T>(frmMain main, string itemName, Action<T> act) where T : Form
         {
+            T acted = null;
+            bool stayedOpen = false;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-                if (dialog != null)
+                if (dialog != null && dialog == acted)
                 {
-                    timer.Stop();
+                    stayedOpen = true;
+                    dialog.Dispose();
+                }
+                else if (dialog != null)
+                {
+                    acted = dialog;
                     act(dialog);
                 }
             };
             timer.Start();
-            Item(main, itemName).PerformClick();
-            timer.Dispose();
+            try
+            {
+                Item(main, itemName).PerformClick();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.NotNull(acted);
+            Assert.False(stayedOpen, typeof(T).Name + " stayed open");
         }
 
         private static Button Button(Form form, string name)
@@ -181,20 +203,22 @@ namespace Selbeza.Tests
         public void SysSetClosesItsConnectionAsItCloses()
         {
             SQLiteConnection conn = null;
+            bool wasOpen = false;
             using (frmMain main = new frmMain())
             {
                 OpenDialog<frmSysSet>(main, "mnuItem2", dialog =>
                 {
                     conn = (SQLiteConnection)typeof(frmSysSet).GetField("conn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                    Assert.Equal(ConnectionState.Open, conn.State);
+                    wasOpen = conn.State == ConnectionState.Open;
                     Button(dialog, "btn2").PerformClick();
                 });
             }
+            Assert.True(wasOpen);
             Assert.Equal(ConnectionState.Closed, conn.State);
         }
 
         [Fact]
-        public void DialogsCloseOnTheirCancelButton()
+        public void DialogsCloseOnTheirCancelButtonAndTheRankWindowOpensBesideTheMainWindow()
         {
             using (frmMain main = new frmMain())
             {
@@ -202,8 +226,13 @@ namespace Selbeza.Tests
                 OpenDialog<frmHTime>(main, "mnuItem7", dialog => Button(dialog, "btn6").PerformClick());
                 OpenDialog<frmReg>(main, "mnuItem5", dialog => Button(dialog, "button2").PerformClick());
                 OpenDialog<frmUpdate2011>(main, "mnuItem9", dialog => Button(dialog, "button2").PerformClick());
+
+                Item(main, "tsBtn2").PerformClick();
+                frmRnkCtrl rank = Application.OpenForms.OfType<frmRnkCtrl>().Single();
+                Assert.True(rank.Visible);
+                rank.Close();
             }
-            Assert.Empty(Application.OpenForms.OfType<Form>().Where(form => !(form is frmAsc)));
+            Assert.DoesNotContain(Application.OpenForms.OfType<Form>(), form => !(form is frmAsc));
         }
 
         [Fact]
