@@ -97,6 +97,11 @@ namespace Selbeza.Tests
             Assert.False(stayedOpen, typeof(T).Name + " stayed open");
         }
 
+        private static void Raise(Control control, string onEvent, EventArgs args)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+        }
+
         private static Button Button(Form form, string name)
         {
             return (Button)form.Controls[name];
@@ -141,19 +146,27 @@ namespace Selbeza.Tests
         }
 
         [Fact]
-        public void AutoLoginListsTheSavedAccountsNewestLoginFirst()
+        public void AutoLoginListsTheSavedAccountsNewestLoginFirstAndActivatingOneChoosesIt()
         {
             Sql("INSERT INTO users (siteId, sUser, lastLogin) VALUES ('1', 'old', '2026-01-01 08:00'), ('1', 'new', '2026-12-01 08:00'), ('2', 'mid', '2026-06-01 08:00')");
             string[] users = null;
+            DialogResult pressed = DialogResult.Abort, chosen = DialogResult.Abort;
             using (frmMain main = new frmMain())
             {
                 OpenDialog<frmAutoLogin>(main, "mnuItem3", dialog =>
                 {
-                    users = Column((ListView)dialog.Controls["listView1"], 0);
-                    dialog.Close();
+                    ListView list = (ListView)dialog.Controls["listView1"];
+                    users = Column(list, 0);
+                    Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 30, 0));
+                    pressed = dialog.DialogResult;
+                    list.Items[1].Selected = true;
+                    Raise(list, "OnItemActivate", EventArgs.Empty);
+                    chosen = dialog.DialogResult;
                 });
             }
             Assert.Equal(new[] { "new", "mid", "old" }, users);
+            Assert.Equal(DialogResult.None, pressed);
+            Assert.Equal(DialogResult.OK, chosen);
         }
 
         [Fact]
@@ -185,7 +198,7 @@ namespace Selbeza.Tests
         }
 
         [Fact]
-        public void ChangeUserWindowStaysOpenWhenClosedAndIsTheSharedInstance()
+        public void ChangeUserWindowHidesWhenTheUserClosesItAndLetsTheApplicationExit()
         {
             using (frmMain main = new frmMain())
             {
@@ -193,9 +206,14 @@ namespace Selbeza.Tests
                 frmAsc shown = frmAsc.Instance;
                 Assert.True(shown.Visible);
                 shown.Close();
-                Assert.True(shown.Visible);
+                Assert.False(shown.Visible);
                 Item(main, "tsBtnChangeUser").PerformClick();
                 Assert.Same(shown, frmAsc.Instance);
+                Assert.True(shown.Visible);
+
+                FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                Raise(shown, "OnFormClosing", exit);
+                Assert.False(exit.Cancel);
             }
         }
 
@@ -229,6 +247,9 @@ namespace Selbeza.Tests
 
                 Item(main, "tsBtn2").PerformClick();
                 frmRnkCtrl rank = Application.OpenForms.OfType<frmRnkCtrl>().Single();
+                Assert.True(rank.Visible);
+                rank.Hide();
+                ((ContextMenuStrip)typeof(frmRnkCtrl).GetField("menuStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rank)).Items["miShow"].PerformClick();
                 Assert.True(rank.Visible);
                 rank.Close();
             }

@@ -689,7 +689,7 @@ namespace Selbeza
 		/// DeleteUrlCacheEntry removes one URL from the WinINet cache, which the hosted browser
 		/// pages share. It returns false when there is no entry for that URL.
 		/// </summary>
-		[DllImport("wininet", EntryPoint = "DeleteUrlCacheEntryA", CharSet = CharSet.Auto, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+		[DllImport("wininet", EntryPoint = "DeleteUrlCacheEntryA", CharSet = CharSet.Ansi, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
 		private static extern bool DeleteUrlCacheEntry(string lpszUrlName);
 
 		/// <summary>

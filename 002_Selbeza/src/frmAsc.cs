@@ -54,16 +54,20 @@ namespace Selbeza
             this.ClientSize = new System.Drawing.Size(284, 261);
             this.Name = "frmAsc";
             this.Text = "切换帐号";
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.frmAsc_Closing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmAsc_Closing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAsc_Closed);
             this.ResumeLayout(false);
         }
 
-        private void frmAsc_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void frmAsc_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Every close request is refused, so the form stays alive and Instance keeps pointing
-            // at it.
-            e.Cancel = true;
+            // A close by the user only hides the form, so it stays alive and Instance keeps
+            // pointing at it; when the application or Windows shuts down, the form closes.
+            if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         private void frmAsc_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)

@@ -67,7 +67,8 @@ namespace Selbeza
 
 		private void listView1_MouseDown(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.Cancel;
+			// Activating an account (a double click or Enter on it) chooses it.
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

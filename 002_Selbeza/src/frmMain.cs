@@ -191,7 +191,7 @@ namespace Selbeza
 
 		private void tsBtnChangeUser_Click(object sender, EventArgs e)
 		{
-			// frmAsc refuses every close, so the shared window is shown, not modal.
+			// Closing frmAsc only hides it, so the shared window is shown, not modal.
 			(frmAsc.Instance ?? new frmAsc()).Show();
 		}
 

@@ -36,7 +36,9 @@ namespace Selbeza
 
         private void miShow_Click(object sender, EventArgs e)
         {
-            Close();
+            Show();
+            WindowState = FormWindowState.Normal;
+            Activate();
         }
 
         private void frmRnkCtrl_FormClosing(object sender, FormClosingEventArgs e)
