@@ -152,7 +152,7 @@ namespace Selbeza
 
 		private Button btnAction2;
 
-		private Button btnAction3;
+		private Button btnCancel;
 
 		private GroupBox grpCode;
 
@@ -192,14 +192,14 @@ namespace Selbeza
 
 		private void InitializeComponent()
 		{
-			this.btnAction3 = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
-			this.btnAction3.Location = new System.Drawing.Point(190, 20);
-			this.btnAction3.Name = "btnAction3";
-			this.btnAction3.Text = "取消";
-			this.btnAction3.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnCancel.Location = new System.Drawing.Point(190, 20);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Text = "取消";
+			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			this.ClientSize = new System.Drawing.Size(280, 65);
-			this.Controls.Add(this.btnAction3);
+			this.Controls.Add(this.btnCancel);
 			this.Name = "frmTimeGuid";
 			this.Text = "定时向导";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTimeGuid_FormClosing);
@@ -223,35 +223,35 @@ namespace Selbeza
 
 		private MenuStrip menuMain;
 
-		private ToolStripMenuItem mnuItem1;
+		private ToolStripMenuItem mnuSystem;
 
-		private ToolStripMenuItem mnuItem2;
+		private ToolStripMenuItem mnuSysSet;
 
-		private ToolStripMenuItem mnuItem3;
+		private ToolStripMenuItem mnuAutoLogin;
 
 		private ToolStripSeparator mnuSep1;
 
-		private ToolStripMenuItem mnuItem4;
+		private ToolStripMenuItem mnuEditUser;
 
 		private ToolStripSeparator mnuSep2;
 
-		private ToolStripMenuItem mnuItem5;
+		private ToolStripMenuItem mnuReg;
 
 		private ToolStripSeparator mnuSep3;
 
-		private ToolStripMenuItem mnuItem6;
+		private ToolStripMenuItem mnuTools;
 
-		private ToolStripMenuItem mnuItem7;
+		private ToolStripMenuItem mnuHTime;
 
-		private ToolStripMenuItem mnuItem8;
+		private ToolStripMenuItem mnuTimeGuid;
 
 		private ToolStripSeparator mnuSep4;
 
-		private ToolStripMenuItem mnuItem9;
+		private ToolStripMenuItem mnuUpdate;
 
-		private ToolStripMenuItem mnuItem10;
+		private ToolStripMenuItem mnuHelp;
 
-		private ToolStripMenuItem mnuItem11;
+		private ToolStripMenuItem mnuPayment;
 
 		private ToolStripMenuItem mnuItem12;
 
@@ -261,11 +261,11 @@ namespace Selbeza
 
 		public ToolStripDropDownButton tsBtnChangeUser;
 
-		private ToolStripButton tsBtn1;
+		private ToolStripButton tsBtnTimeGuid;
 
 		private ToolStripSeparator tsSep1;
 
-		private ToolStripButton tsBtn2;
+		private ToolStripButton tsBtnRnkCtrl;
 
 		private ToolStripButton tsBtn3;
 
@@ -289,11 +289,11 @@ namespace Selbeza
 
 		private ContextMenuStrip trayMenu;
 
-		private ToolStripMenuItem trayMnuItem1;
+		private ToolStripMenuItem trayMnuShow;
 
 		private ToolStripSeparator traySep1;
 
-		private ToolStripMenuItem trayMnuItem2;
+		private ToolStripMenuItem trayMnuRestore;
 
 		private ToolStripMenuItem trayMnuItem3;
 
@@ -371,9 +371,9 @@ namespace Selbeza
 
 		private ContextMenuStrip lvMenu;
 
-		private ToolStripMenuItem lvMnuItem1;
+		private ToolStripMenuItem lvMnuHTime;
 
-		private ToolStripMenuItem lvMnuItem2;
+		private ToolStripMenuItem lvMnuTimeGuid;
 
 		private ToolStripMenuItem lvMnuItem3;
 
@@ -791,19 +791,19 @@ namespace Selbeza
 			NavigateWithEncoding(url, "gb2312");
 		}
 
-		private void mnuActionA_Click(object sender, EventArgs e)
+		private void mnuHTime_Click(object sender, EventArgs e)
 		{
-			ActionA_Click(sender, e);
+			HTime_Click(sender, e);
 		}
 
-		private void lvMnuActionA_Click(object sender, EventArgs e)
+		private void lvMnuHTime_Click(object sender, EventArgs e)
 		{
-			ActionA_Click(sender, e);
+			HTime_Click(sender, e);
 		}
 
-		private void mnuActionB_Click(object sender, EventArgs e)
+		private void mnuSysSet_Click(object sender, EventArgs e)
 		{
-			ActionB_Click(sender, e);
+			SysSet_Click(sender, e);
 		}
 
 		private void trayMnuShow_Click(object sender, EventArgs e)
@@ -811,29 +811,29 @@ namespace Selbeza
 			Show();
 		}
 
-		private void mnuActionC_Click(object sender, EventArgs e)
+		private void mnuUpdate_Click(object sender, EventArgs e)
 		{
-			ActionC_Click(sender, e);
+			Update_Click(sender, e);
 		}
 
-		private void ActionD_Click(object sender, EventArgs e)
+		private void TimeGuid_Click(object sender, EventArgs e)
 		{
-			RunActionD();
+			ShowTimeGuid();
 		}
 
-		private void mnuActionD_Click(object sender, EventArgs e)
+		private void mnuTimeGuid_Click(object sender, EventArgs e)
 		{
-			ActionD_Click(sender, e);
+			TimeGuid_Click(sender, e);
 		}
 
-		private void lvMnuActionD_Click(object sender, EventArgs e)
+		private void lvMnuTimeGuid_Click(object sender, EventArgs e)
 		{
-			ActionD_Click(sender, e);
+			TimeGuid_Click(sender, e);
 		}
 
-		private void ActionE_Click(object sender, EventArgs e)
+		private void RnkCtrl_Click(object sender, EventArgs e)
 		{
-			RunActionE();
+			ShowRnkCtrl();
 		}
 
 		private void ResetFilter()
@@ -842,14 +842,14 @@ namespace Selbeza
 			ApplyFilter("");
 		}
 
-		private void mnuActionF_Click(object sender, EventArgs e)
+		private void mnuAutoLogin_Click(object sender, EventArgs e)
 		{
-			ActionF_Click(sender, e);
+			AutoLogin_Click(sender, e);
 		}
 
-		private void mnuActionG_Click(object sender, EventArgs e)
+		private void mnuEditUser_Click(object sender, EventArgs e)
 		{
-			ActionG_Click(sender, e);
+			EditUser_Click(sender, e);
 		}
 
 		private void trayMnuRestore_Click(object sender, EventArgs e)
@@ -862,9 +862,9 @@ namespace Selbeza
 			RestoreWindow();
 		}
 
-		private void mnuActionH_Click(object sender, EventArgs e)
+		private void mnuReg_Click(object sender, EventArgs e)
 		{
-			ActionH_Click(sender, e);
+			Reg_Click(sender, e);
 		}
 
 		private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
@@ -1009,7 +1009,7 @@ namespace Selbeza
 
 		private ComboBox cbo1;
 
-		private Button btn6;
+		private Button btnCancel;
 
 		private Label lbl3;
 
@@ -1097,14 +1097,14 @@ namespace Selbeza
 
 		private void InitializeComponent()
 		{
-			this.btn6 = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
-			this.btn6.Location = new System.Drawing.Point(190, 20);
-			this.btn6.Name = "btn6";
-			this.btn6.Text = "取消";
-			this.btn6.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnCancel.Location = new System.Drawing.Point(190, 20);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Text = "取消";
+			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			this.ClientSize = new System.Drawing.Size(280, 65);
-			this.Controls.Add(this.btn6);
+			this.Controls.Add(this.btnCancel);
 			this.Name = "frmHTime";
 			this.Text = "定时设置";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmHTime_FormClosing);
@@ -1129,7 +1129,7 @@ namespace Selbeza
 
 		private Button btn1;
 
-		private Button btn2;
+		private Button btnCancel;
 
 		private TabControl tabSettings;
 
@@ -1177,14 +1177,14 @@ namespace Selbeza
 
 		private void InitializeComponent()
 		{
-			this.btn2 = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
-			this.btn2.Location = new System.Drawing.Point(190, 20);
-			this.btn2.Name = "btn2";
-			this.btn2.Text = "取消";
-			this.btn2.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnCancel.Location = new System.Drawing.Point(190, 20);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Text = "取消";
+			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			this.ClientSize = new System.Drawing.Size(280, 65);
-			this.Controls.Add(this.btn2);
+			this.Controls.Add(this.btnCancel);
 			this.Name = "frmSysSet";
 			this.Text = "系统设置";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSysSet_FormClosing);

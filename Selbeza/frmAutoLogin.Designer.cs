@@ -32,7 +32,7 @@ namespace Selbeza
 			this.listView1.Size = new System.Drawing.Size(440, 220);
 			this.listView1.SmallImageList = this.SmallIcon;
 			this.listView1.View = System.Windows.Forms.View.Details;
-			this.listView1.ItemActivate += new System.EventHandler(this.listView1_MouseDown);
+			this.listView1.ItemActivate += new System.EventHandler(this.listView1_ItemActivate);
 			this.ClientSize = new System.Drawing.Size(464, 273);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.listView1);

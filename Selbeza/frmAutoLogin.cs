@@ -65,7 +65,7 @@ namespace Selbeza
 			this.sqlCon.Close();
 		}
 
-		private void listView1_MouseDown(object sender, System.EventArgs e)
+		private void listView1_ItemActivate(object sender, System.EventArgs e)
 		{
 			// Activating an account (a double click or Enter on it) chooses it.
 			DialogResult = DialogResult.OK;

@@ -134,22 +134,22 @@ namespace Selbeza
 			}
 		}
 
-		private void ActionA_Click(object sender, EventArgs e)
+		private void HTime_Click(object sender, EventArgs e)
 		{
 			ShowModal(new frmHTime());
 		}
 
-		private void ActionB_Click(object sender, EventArgs e)
+		private void SysSet_Click(object sender, EventArgs e)
 		{
 			ShowModal(new frmSysSet());
 		}
 
-		private void ActionC_Click(object sender, EventArgs e)
+		private void Update_Click(object sender, EventArgs e)
 		{
 			ShowModal(new frmUpdate2011());
 		}
 
-		private void RunActionD()
+		private void ShowTimeGuid()
 		{
 			frmTimeGuid frm = new frmTimeGuid();
 			ShowModal(frm);
@@ -159,18 +159,18 @@ namespace Selbeza
 			}
 		}
 
-		private void RunActionE()
+		private void ShowRnkCtrl()
 		{
 			// frmRnkCtrl has its own tray icon, so it is not modal.
 			new frmRnkCtrl().Show();
 		}
 
-		private void ActionF_Click(object sender, EventArgs e)
+		private void AutoLogin_Click(object sender, EventArgs e)
 		{
 			ShowModal(new frmAutoLogin());
 		}
 
-		private void ActionG_Click(object sender, EventArgs e)
+		private void EditUser_Click(object sender, EventArgs e)
 		{
 			using (frmEditUser frm = new frmEditUser())
 			{
@@ -184,7 +184,7 @@ namespace Selbeza
 			}
 		}
 
-		private void ActionH_Click(object sender, EventArgs e)
+		private void Reg_Click(object sender, EventArgs e)
 		{
 			ShowModal(new frmReg());
 		}

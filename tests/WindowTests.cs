@@ -153,7 +153,7 @@ namespace Selbeza.Tests
             DialogResult pressed = DialogResult.Abort, chosen = DialogResult.Abort;
             using (frmMain main = new frmMain())
             {
-                OpenDialog<frmAutoLogin>(main, "mnuItem3", dialog =>
+                OpenDialog<frmAutoLogin>(main, "mnuAutoLogin", dialog =>
                 {
                     ListView list = (ListView)dialog.Controls["listView1"];
                     users = Column(list, 0);
@@ -177,7 +177,7 @@ namespace Selbeza.Tests
             string shown = null;
             using (frmMain main = new frmMain())
             {
-                OpenDialog<frmEditUser>(main, "mnuItem4", dialog =>
+                OpenDialog<frmEditUser>(main, "mnuEditUser", dialog =>
                 {
                     shown = dialog.Controls["txtUserId"].Text + "/" + dialog.Controls["txtPWD"].Text;
                     dialog.Controls["txtUserId"].Text = "bob";
@@ -186,7 +186,7 @@ namespace Selbeza.Tests
                 Assert.Equal("alice/secret", shown);
                 Assert.Equal("alice", frmMain.sUserName);
 
-                OpenDialog<frmEditUser>(main, "mnuItem4", dialog =>
+                OpenDialog<frmEditUser>(main, "mnuEditUser", dialog =>
                 {
                     dialog.Controls["txtUserId"].Text = "bob";
                     dialog.Controls["txtPWD"].Text = "pw2";
@@ -224,11 +224,11 @@ namespace Selbeza.Tests
             bool wasOpen = false;
             using (frmMain main = new frmMain())
             {
-                OpenDialog<frmSysSet>(main, "mnuItem2", dialog =>
+                OpenDialog<frmSysSet>(main, "mnuSysSet", dialog =>
                 {
                     conn = (SQLiteConnection)typeof(frmSysSet).GetField("conn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                     wasOpen = conn.State == ConnectionState.Open;
-                    Button(dialog, "btn2").PerformClick();
+                    Button(dialog, "btnCancel").PerformClick();
                 });
             }
             Assert.True(wasOpen);
@@ -240,12 +240,12 @@ namespace Selbeza.Tests
         {
             using (frmMain main = new frmMain())
             {
-                OpenDialog<frmTimeGuid>(main, "mnuItem8", dialog => Button(dialog, "btnAction3").PerformClick());
-                OpenDialog<frmHTime>(main, "mnuItem7", dialog => Button(dialog, "btn6").PerformClick());
-                OpenDialog<frmReg>(main, "mnuItem5", dialog => Button(dialog, "button2").PerformClick());
-                OpenDialog<frmUpdate2011>(main, "mnuItem9", dialog => Button(dialog, "button2").PerformClick());
+                OpenDialog<frmTimeGuid>(main, "mnuTimeGuid", dialog => Button(dialog, "btnCancel").PerformClick());
+                OpenDialog<frmHTime>(main, "mnuHTime", dialog => Button(dialog, "btnCancel").PerformClick());
+                OpenDialog<frmReg>(main, "mnuReg", dialog => Button(dialog, "button2").PerformClick());
+                OpenDialog<frmUpdate2011>(main, "mnuUpdate", dialog => Button(dialog, "button2").PerformClick());
 
-                Item(main, "tsBtn2").PerformClick();
+                Item(main, "tsBtnRnkCtrl").PerformClick();
                 frmRnkCtrl rank = Application.OpenForms.OfType<frmRnkCtrl>().Single();
                 Assert.True(rank.Visible);
                 rank.Hide();
