@@ -5,10 +5,10 @@ namespace SelbezaG3wfLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// InterfaceType 2 makes this a dispatch-only interface, so calls are made through IDispatch by
-    /// DispId. Changing a DispId breaks the match with the component's methods.
+    /// InterfaceIsIDispatch makes this a dispatch-only interface, so calls are made through IDispatch
+    /// by DispId. Changing a DispId breaks the match with the component's methods.
     /// </summary>
-    [ComImport, TypeLibType((short) 4096), InterfaceType((short) 2), Guid("047E0E97-633E-4456-9238-C0D85E62366F")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("047E0E97-633E-4456-9238-C0D85E62366F")]
     public interface _DSelbezaG3wf
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
@@ -25,7 +25,7 @@ namespace SelbezaG3wfLib
     /// Outgoing event interface. The component raises these events through IDispatch by DispId, so
     /// each DispId here must stay paired with its handler.
     /// </summary>
-    [ComImport, Guid("6DCF040E-A47C-4B49-9BD7-E5D76A5F3338"), InterfaceType((short) 2), TypeLibType((short) 4096)]
+    [ComImport, Guid("6DCF040E-A47C-4B49-9BD7-E5D76A5F3338"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DSelbezaG3wfEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -51,7 +51,7 @@ namespace SelbezaG3wfLib
     /// The events of _DSelbezaG3wfEvents as .NET events; _DSelbezaG3wfEvents_EventProvider connects
     /// their handlers to the component's connection point.
     /// </summary>
-    [ComEventInterface(typeof(_DSelbezaG3wfEvents), typeof(_DSelbezaG3wfEvents_EventProvider)), TypeLibType((short) 16), ComVisible(false)]
+    [ComEventInterface(typeof(_DSelbezaG3wfEvents), typeof(_DSelbezaG3wfEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface _DSelbezaG3wfEvents_Event
     {
         event _DSelbezaG3wfEvents_DownloadProgressEventHandler DownloadProgress;
@@ -64,7 +64,7 @@ namespace SelbezaG3wfLib
     /// Shares the coclass GUID, so creating this interface with new creates an instance of
     /// SelbezaG3wfClass.
     /// </summary>
-    [ComImport, Guid("2A0F63C4-EFF7-4798-B931-24B52BD755D2"), TypeLibType((short) 2), CoClass(typeof(SelbezaG3wfClass))]
+    [ComImport, Guid("2A0F63C4-EFF7-4798-B931-24B52BD755D2"), TypeLibType(TypeLibTypeFlags.FCanCreate), CoClass(typeof(SelbezaG3wfClass))]
     public interface SelbezaG3wf : _DSelbezaG3wf, _DSelbezaG3wfEvents_Event
     {
     }
@@ -125,14 +125,14 @@ namespace SelbezaG3wfLib
         }
 
         /// <summary>
-        /// Parameter names differ from the interface but binding is by DispId, not by name. These
-        /// calls arrive on the component's callback thread, and handlers run there.
+        /// Binding is by DispId, not by name. These calls arrive on the component's callback thread,
+        /// and handlers run there.
         /// </summary>
-        public void DownloadProgress(int a, int b, int c)
+        public void DownloadProgress(int BytesWritten, int bps, int FileSize)
         {
             if (this.m_DownloadProgressDelegate != null)
             {
-                this.m_DownloadProgressDelegate(a, b, c);
+                this.m_DownloadProgressDelegate(BytesWritten, bps, FileSize);
             }
         }
 
@@ -144,19 +144,19 @@ namespace SelbezaG3wfLib
             }
         }
 
-        public void DownloadError(short a, string b, string c)
+        public void DownloadError(short Number, string Description, string Source)
         {
             if (this.m_DownloadErrorDelegate != null)
             {
-                this.m_DownloadErrorDelegate(a, b, c);
+                this.m_DownloadErrorDelegate(Number, Description, Source);
             }
         }
 
-        public void Test(string a)
+        public void Test(string val)
         {
             if (this.m_TestDelegate != null)
             {
-                this.m_TestDelegate(a);
+                this.m_TestDelegate(val);
             }
         }
     }

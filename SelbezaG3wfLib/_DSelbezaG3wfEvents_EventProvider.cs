@@ -23,11 +23,9 @@ internal sealed partial class _DSelbezaG3wfEvents_EventProvider
   /// </summary>
   private void Init()
   {
-    System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
     // Interface ID of the event interface whose connection point is requested.
-    System.Guid g = new System.Guid(new byte[] { (byte) 0xe, (byte) 0x4, (byte) 0xcf, (byte) 0x6d, (byte) 0x7c, (byte) 0xa4, (byte) 0x49, (byte) 0x4b, (byte) 0x9b, (byte) 0xd7, (byte) 0xe5, (byte) 0xd7, (byte) 0x6a, (byte) 0x5f, (byte) 0x33, (byte) 0x38});
-    m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-    m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+    System.Guid g = new System.Guid(new byte[] { 0xe, 0x4, 0xcf, 0x6d, 0x7c, 0xa4, 0x49, 0x4b, 0x9b, 0xd7, 0xe5, 0xd7, 0x6a, 0x5f, 0x33, 0x38});
+    m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
     m_aEventSinkHelpers = new System.Collections.ArrayList();
   }
   #endregion
